@@ -14,8 +14,6 @@ namespace PicUploadQiniu
         {
             //启动程序（单例模式）
             bool createdNew;
-            // If the assembly has no GuidAttribute, GetCustomAttribute returns null and reading
-            // Value throws.
             string appGuid = ((System.Runtime.InteropServices.GuidAttribute)System.Attribute.GetCustomAttribute(System.Reflection.Assembly.GetExecutingAssembly(), typeof(System.Runtime.InteropServices.GuidAttribute))).Value;
             // The mutex name comes from the assembly GUID, so every copy of this build shares one
             // mutex, and createdNew is false when another copy already made it.
